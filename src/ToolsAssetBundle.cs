@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no state; the constructor does nothing.
+/// </summary>
+public class ToolsAssetBundle {
+	public ToolsAssetBundle(){}
+}
