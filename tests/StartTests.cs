@@ -1,0 +1,32 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class StartTests
+{
+    /// <summary>Loads a scene as the engine player does and runs frames.</summary>
+    public static void Open(string scene, int frames = 1)
+    {
+        Scenes.Register();
+        SceneManager.LoadScene(scene);
+        Run(frames);
+    }
+
+    public static void Run(int frames)
+    {
+        for (int i = 0; i < frames; i++) Engine.Frame();
+    }
+
+    [Fact]
+    public void TheGateLoadsTablesAndOpensTheMenuThroughTheLoadingScreen()
+    {
+        Open("TGameGate", 5);
+
+        Assert.Equal("TGameMenu", SceneManager.GetActiveScene().name);
+        Assert.Equal(new[] { 1, 2, 3 }, Global.Instance.taskDataList.Select(t => t.task.id));
+        Assert.Equal(new Vector2(1920, 1080), Global.Instance.getCurrentScreenSize);
+    }
+}
