@@ -16,48 +16,38 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        public static void LoadScene(string sceneName) { Engine.nextScene = sceneName; }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return Engine.nextAsync = new AsyncOperation { scene = sceneName }; }
-        public static Scene GetActiveScene() { return new Scene { name = Engine.activeScene }; }
+        public static void LoadScene(string sceneName) => Engine.nextScene = sceneName;
+        public static AsyncOperation LoadSceneAsync(string sceneName) => Engine.nextAsync = new AsyncOperation { scene = sceneName };
+        public static Scene GetActiveScene() => new Scene { name = Engine.activeScene };
     }
 }
 
 namespace UnityEngine
 {
     /// <summary>
-    /// The host's frame loop. A scene is built by its builder, by name; an unknown name opens empty.
-    /// Opening a scene ends the old one (OnDestroy, its objects, its coroutines) and any load still waiting.
+    /// The host's frame loop. Scenes are built by name; an unknown name opens empty. Opening a scene
+    /// ends the old one (OnDestroy, its objects and coroutines) and any load still waiting.
     /// </summary>
     public static class Engine
     {
         public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         public static float frameTime = 1f / 60;
-        /// <summary>The host's click, a screen point, for the GUI.Button that holds it in this frame.</summary>
-        public static Vector2? click;
+        public static Vector2? click; // a screen point, for GUI.Button in this frame
         internal static double time;
-        internal static string activeScene = "";
-        internal static string nextScene;
+        internal static string activeScene = "", nextScene;
         internal static AsyncOperation nextAsync;
         internal static List<GameObject> objects = new List<GameObject>();
-        static List<Routine> routines = new List<Routine>();
+        static List<(IEnumerator body, int frame)> routines = new List<(IEnumerator, int)>();
         static HashSet<Component> started = new HashSet<Component>();
         static int frame;
-
-        class Routine { public IEnumerator body; public int frame; }
 
         public static void Frame()
         {
             frame++;
-            if (nextScene != null)
-                Open(nextScene);
-            else if (nextAsync != null && nextAsync.allowSceneActivation)
-            {
-                AsyncOperation done = nextAsync;
-                Open(done.scene);
-                done.isDone = true;
-            }
-            foreach (Component c in Live())
-                if (started.Add(c)) Call(c, "Start");
+            AsyncOperation load = nextAsync;
+            if (nextScene != null) Open(nextScene);
+            else if (load != null && load.allowSceneActivation) { Open(load.scene); load.isDone = true; }
+            foreach (Component c in Live()) if (started.Add(c)) Call(c, "Start");
             Each("FixedUpdate");
             Resume(true);
             Each("Update");
@@ -79,36 +69,32 @@ namespace UnityEngine
             if (scenes.TryGetValue(name, out Action build)) build();
         }
 
-        static List<Component> Live() { return objects.Where(o => o.activeSelf).SelectMany(o => o.components).ToList(); }
+        static List<Component> Live() => objects.Where(o => o.activeSelf).SelectMany(o => o.components).ToList();
 
         static void Each(string method)
         {
-            foreach (Component c in Live())
-                if (started.Contains(c)) Call(c, method);
+            foreach (Component c in Live()) if (started.Contains(c)) Call(c, method);
         }
 
-        internal static void Call(object target, string method)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
+        internal static void Call(object target, string method) =>
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)
                 ?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
-        }
 
-        /// <summary>Runs to the first yield now; then a coroutine goes on at most once a frame.</summary>
+        // A coroutine runs to its first yield at once, then goes on at most once a frame.
         internal static void StartRoutine(IEnumerator body)
         {
-            if (body.MoveNext()) routines.Add(new Routine { body = body, frame = frame });
+            if (body.MoveNext()) routines.Add((body, frame));
         }
 
         static void Resume(bool fixedStep)
         {
-            foreach (Routine r in routines.ToList())
+            foreach (var r in routines.ToList())
             {
                 object wait = r.body.Current;
                 if (r.frame == frame || wait is WaitForFixedUpdate != fixedStep
-                    || wait is WaitForSeconds w && w.until > time || wait is AsyncOperation a && !a.isDone)
-                    continue;
-                if (r.body.MoveNext()) r.frame = frame;
-                else routines.Remove(r);
+                    || wait is WaitForSeconds w && w.until > time || wait is AsyncOperation a && !a.isDone) continue;
+                routines.Remove(r);
+                if (r.body.MoveNext()) routines.Add((r.body, frame));
             }
         }
     }
@@ -117,13 +103,9 @@ namespace UnityEngine
     {
         public string name;
 
-        /// <summary>A new object of the same name under parent: a prefab's parts are art, which is not here.</summary>
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            GameObject copy = new GameObject(original.name);
-            copy.transform.parent = parent;
-            return copy;
-        }
+        // A prefab's parts are art, which is not here: the copy is a new object of the same name.
+        public static Object Instantiate(Object original, Transform parent) =>
+            new GameObject(original.name) { transform = { parent = parent } };
     }
 
     public class GameObject : Object
@@ -139,7 +121,7 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public void SetActive(bool value) { activeSelf = value; }
+        public void SetActive(bool value) => activeSelf = value;
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -149,22 +131,17 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
     }
 
     public class Component : Object
     {
         public GameObject gameObject;
-        public Transform transform { get { return gameObject.transform; } }
-        public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
+        public Transform transform => gameObject.transform;
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-        public T GetComponentInChildren<T>()
-        {
-            T found = GetComponent<T>();
-            foreach (Transform child in transform.children)
-                if (found == null) found = child.GetComponentInChildren<T>();
-            return found;
-        }
+        public T GetComponentInChildren<T>() =>
+            transform.children.Select(c => c.GetComponentInChildren<T>()).Prepend(GetComponent<T>()).FirstOrDefault(c => c != null);
     }
 
     public class Transform : Component
@@ -176,21 +153,16 @@ namespace UnityEngine
 
         public Transform parent
         {
-            get { return _parent; }
-            set
-            {
-                _parent?.children.Remove(this);
-                _parent = value;
-                _parent?.children.Add(this);
-            }
+            get => _parent;
+            set { _parent?.children.Remove(this); _parent = value; _parent?.children.Add(this); }
         }
 
-        public Transform Find(string name) { return children.FirstOrDefault(c => c.gameObject.name == name); }
+        public Transform Find(string name) => children.FirstOrDefault(c => c.gameObject.name == name);
     }
 
     public class MonoBehaviour : Component
     {
-        public void StartCoroutine(IEnumerator routine) { Engine.StartRoutine(routine); }
+        public void StartCoroutine(IEnumerator routine) => Engine.StartRoutine(routine);
     }
 
     public struct Vector2
@@ -201,39 +173,38 @@ namespace UnityEngine
 
     public struct Vector3
     {
-        public static Vector3 zero = new Vector3(0, 0, 0);
+        public static Vector3 zero;
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
     }
 
-    /// <summary>Only the angles it was made from: nothing here turns.</summary>
+    // Only the angles it was made from: nothing here turns.
     public struct Quaternion
     {
         public Vector3 eulerAngles;
-        public static Quaternion Euler(Vector3 euler) { return new Quaternion { eulerAngles = euler }; }
+        public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };
     }
 
     public struct Rect
     {
         public float x, y, width, height;
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-        public bool Contains(Vector2 point) { return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height; }
+        public bool Contains(Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
     }
 
     public static class Time
     {
-        /// <summary>The frame clock: it moves on by Engine.frameTime after each frame.</summary>
-        public static float realtimeSinceStartup { get { return (float)Engine.time; } }
+        // The frame clock: it moves on by Engine.frameTime after each frame.
+        public static float realtimeSinceStartup => (float)Engine.time;
     }
 
     public struct Resolution { public int width, height; }
 
     public static class Screen
     {
-        /// <summary>The monitor, a fixed stand-in size; the window starts smaller.</summary>
-        public static Resolution currentResolution { get { return new Resolution { width = 1920, height = 1080 }; } }
-        public static int width { get; private set; } = 1280;
-        public static int height { get; private set; } = 720;
+        // The monitor is a fixed stand-in size; the window starts smaller.
+        public static Resolution currentResolution => new Resolution { width = 1920, height = 1080 };
+        public static int width = 1280, height = 720;
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {
@@ -246,7 +217,7 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>The file Resources/path.* beside the program, as a TextAsset; null when there is none.</summary>
+        // The file Resources/path.* beside the program, as a TextAsset; null when there is none.
         public static Object Load(string path)
         {
             string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
@@ -267,14 +238,14 @@ namespace UnityEngine
     public class WaitForSeconds
     {
         internal double until;
-        public WaitForSeconds(float seconds) { until = Engine.time + seconds; }
+        public WaitForSeconds(float seconds) => until = Engine.time + seconds;
     }
 
     public static class GUI
     {
         public static void Label(Rect position, string text) { }
 
-        /// <summary>True once for the button whose Rect holds the host's click.</summary>
+        // True once, for the first button whose Rect holds the host's click.
         public static bool Button(Rect position, string text)
         {
             if (Engine.click == null || !position.Contains(Engine.click.Value)) return false;
@@ -294,18 +265,11 @@ namespace UnityEngine
     public class Animation : Component
     {
         Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        /// <summary>The clip last played, for the host to read; with no art a clip has no length.</summary>
-        public AnimationState playing;
+        public AnimationState playing; // the clip last played, for the host; with no art it has no length
 
-        public AnimationState this[string name]
-        {
-            get
-            {
-                if (!states.ContainsKey(name)) states[name] = new AnimationState { name = name };
-                return states[name];
-            }
-        }
+        public AnimationState this[string name] =>
+            states.TryGetValue(name, out AnimationState s) ? s : states[name] = new AnimationState { name = name };
 
-        public void Play(string name) { playing = this[name]; }
+        public void Play(string name) => playing = this[name];
     }
 }
