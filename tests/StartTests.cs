@@ -7,6 +7,8 @@ using Xunit;
 
 public class StartTests
 {
+    public static string Active => SceneManager.GetActiveScene().name;
+
     /// <summary>Loads a scene as the engine player does and runs frames.</summary>
     public static void Open(string scene, int frames = 1)
     {
@@ -24,8 +26,7 @@ public class StartTests
     public void TheGateLoadsTablesAndOpensTheMenuThroughTheLoadingScreen()
     {
         Open("TGameGate", 5);
-
-        Assert.Equal("TGameMenu", SceneManager.GetActiveScene().name);
+        Assert.Equal("TGameMenu", Active);
         Assert.Equal(new[] { 1, 2, 3 }, Global.Instance.taskDataList.Select(t => t.task.id));
         Assert.Equal(new Vector2(1920, 1080), Global.Instance.getCurrentScreenSize);
     }
