@@ -35,6 +35,7 @@ public class LoadingScreenTests
         Global.Instance.IsFristGoinScene = firstVisit;
         GameChangeScene change = Load(target, from);
         Assert.Equal(shown, new[] { change.bg_obj, change.bg01_obj }.Single(bg => bg.activeSelf).name);
+        Assert.Equal(firstVisit && target != "TGameMenu", Global.Instance.IsFristGoinScene);
     }
 
     [Theory]

@@ -25,7 +25,8 @@ public class StartTests
     [Fact]
     public void TheGateLoadsTablesAndOpensTheMenuThroughTheLoadingScreen()
     {
-        Open("TGameGate", 5);
+        Open("TGameGate");
+        Open("TGameGate", 5); // a second visit does not double the tables
         Assert.Equal("TGameMenu", Active);
         Assert.Equal(new[] { 1, 2, 3 }, Global.Instance.taskDataList.Select(t => t.task.id));
         Assert.Equal(new Vector2(1920, 1080), Global.Instance.getCurrentScreenSize);
