@@ -135,9 +135,9 @@ public class GameChangeScene : MonoBehaviour
     }
     private void onSetSpriteTip(string tipName="")
     {
-        // For fight, pool and menu scenes the passed-in tip name is replaced, so "Tip1" from Start
-        // is only kept for other scenes.
-        if (nextSceneName == "TFightScene")
+        // A tip name passed in is kept; without one, fight, pool and menu scenes take the next tip
+        // of their list.
+        if (nextSceneName == "TFightScene" && tipName == "")
         {
             if (Global.Instance.currentGameModelType == GameModelType.GameModelType_Level)
             {

@@ -52,6 +52,17 @@ public class LoadingScreenTests
         Assert.Equal(Scenes.change.Sprite_Tip.spriteName, Global.Instance.getSceneTipName);
     }
 
+    [Fact]
+    public void TheTeachingLevelAlwaysShowsTip1AndLeavesTheRotationAlone()
+    {
+        Global.Instance.getGamingTipData = new GamingTipData { indexNormal = 2 };
+        Global.Instance.getIsGoInTeachLevel = true;
+        string shown = Load("TFightScene").Sprite_Tip.spriteName + " " + Load("TFightScene").Sprite_Tip.spriteName;
+        Global.Instance.getIsGoInTeachLevel = false;
+        Assert.Equal("Tip1 Tip1", shown);
+        Assert.Equal(2, Global.Instance.getGamingTipData.indexNormal);
+    }
+
     [Theory]
     [InlineData("TGameMenu", false, "960x540")]
     [InlineData("TGameMenu", true, "1280x720")]
