@@ -10,14 +10,14 @@ public class StartTests
     public static string Active => SceneManager.GetActiveScene().name;
 
     /// <summary>Loads a scene as the engine player does and runs frames.</summary>
-    public static void Open(string scene, int frames = 1)
+    internal static void Open(string scene, int frames = 1)
     {
         Scenes.Register();
         SceneManager.LoadScene(scene);
         Run(frames);
     }
 
-    public static void Run(int frames)
+    internal static void Run(int frames)
     {
         for (int i = 0; i < frames; i++) Engine.Frame();
     }
