@@ -43,8 +43,8 @@ public class CameraSmoothFollow : MonoBehaviour {
         else if(target != null && IsGoinSuiDao){
             // Inside a tunnel only depth follows the target; height and angle stay as set on
             // entering.
-            float px = this.transform.position.z + (zD + target.position.z - this.transform.position.z) * 0.4f;
-            this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, px);
+            float z = this.transform.position.z + (zD + target.position.z - this.transform.position.z) * 0.4f;
+            this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, z);
         }
 	}
     /// <summary>
