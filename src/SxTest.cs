@@ -7,7 +7,7 @@ public class SxTest : MonoBehaviour
     private ToolsRoleAction _action;
     private RoleAction _newaction;
 
-    private Vector3 _newpotion = Vector3.zero;
+    private Vector3 _newposition = Vector3.zero;
 
     private AnimationState _state;
     public UIPlayTween _player;
@@ -82,19 +82,19 @@ public class SxTest : MonoBehaviour
         GameObject pre = null;
         if (effectWorldList.ContainsKey(prefName))
         {
-            bool isNew = false;
+            bool isReused = false;
             for (int i = 0; i < effectWorldList[prefName].Count; i++)
             {
                 if (!effectWorldList[prefName][i].activeSelf)
                 {
                     pre = effectWorldList[prefName][i];
-                    isNew = true;
+                    isReused = true;
                     pre.SetActive(true);
                     break;
                 }
             }
             // No inactive instance was found, so the pool for this name grows by one.
-            if (!isNew)
+            if (!isReused)
             {
                 pre = Instantiate(Resources.Load("modelPref/effect/" + prefName), parent) as GameObject;
                 effectWorldList[prefName].Add(pre);
@@ -109,12 +109,12 @@ public class SxTest : MonoBehaviour
         }
         // Every returned object, reused or new, is hidden after 1.5 seconds, and being inactive is
         // what makes it available to the pool again.
-        StartCoroutine(deitimeDeteEffect(pre));
+        StartCoroutine(delayHideEffect(pre));
         return pre;
     }
-    IEnumerator deitimeDeteEffect(GameObject p_t)
+    IEnumerator delayHideEffect(GameObject effect)
     {
         yield return new WaitForSeconds(1.5f);
-        p_t.SetActive(false);
+        effect.SetActive(false);
     }
 }
